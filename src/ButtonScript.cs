@@ -16,9 +16,9 @@ public class ButtonScript : MonoBehaviour {
     }
 
     public void Right_Answer() {
-        if (!AllComponentScript.buttonClick) {
-            // buttonClick is already true here because the question button also fired; it is
-            // cleared only when this flash ends.
+        if (AllComponentScript.buttonClick) {
+            // Runs only after the question button has fired, which sets buttonClick and the step
+            // won; buttonClick is cleared when this flash ends.
             StartCoroutine("RightAnswer");
             AllComponentScript.RightAnsSound.Play();
             AllComponentScript.ScorePanelEarning();

@@ -96,6 +96,23 @@ public class JobTests
     }
 
     [Fact]
+    public void RightAnswerFlashesGreenAndMovesOnAfterTheFlash()
+    {
+        StartGame();
+        Run(3);
+        Click("A");
+        Assert.Equal(Color.green, GameObject.Find("A").GetComponent<Image>().color);
+        Assert.True(Playing("RightAnswerSound"));
+        Run(0.05);
+        Assert.Equal("5,000", Text("score"));
+        Run(1.15);
+        Assert.True(Visible("Question1"));
+        Run(0.2);
+        Assert.True(Visible("Question2"));
+        Assert.Equal("45", Text("Timer"));
+    }
+
+    [Fact]
     public void RightAnswersClimbTheLadderToTheWinScreen()
     {
         StartGame();
