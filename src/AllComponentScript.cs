@@ -238,6 +238,7 @@ public class AllComponentScript : MonoBehaviour {
             if (countdown < 0.0f && score <= 6) {
                 WrongAnsers();
                 WrongAnsSound.Play();
+                ScorePanelEarning();
             }
         }
 

@@ -172,6 +172,7 @@ public class JobTests
         Assert.True(Playing("WrongAnswerSound"));
         Run(1.6);
         Assert.True(Visible("Scorepanel"));
+        Assert.Equal("0", Text("score"));
     }
 
     [Fact]
