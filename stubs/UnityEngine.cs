@@ -13,7 +13,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        public GameObject parent;
+        private readonly GameObject parent;
         private bool active = true;
         private readonly List<Component> components = new List<Component>();
 
@@ -25,7 +25,6 @@ namespace UnityEngine
         }
 
         public GameObject gameObject => this;
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (parent == null || parent.activeInHierarchy);
 
         public void SetActive(bool value) => active = value;
@@ -49,8 +48,6 @@ namespace UnityEngine
     public class Component
     {
         public GameObject gameObject { get; internal set; }
-
-        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
     public class Behaviour : Component
@@ -251,7 +248,6 @@ namespace UnityEngine
 
     public struct Vector2
     {
-        public float x, y;
     }
 
     /// <summary>A sound plays from Play until Pause or Stop; no clip ends by itself.</summary>
