@@ -33,7 +33,8 @@ while (!Engine.QuitAsked && !typed.IsCompleted) {
     double now = clock.Elapsed.TotalSeconds;
     Engine.RunFrame((float)(now - last));
     last = now;
-    if (Scenes.Screen() != shown) {
-        Console.WriteLine(shown = Scenes.Screen());
+    string screen = Scenes.Screen();
+    if (screen != shown) {
+        Console.WriteLine(shown = screen);
     }
 }

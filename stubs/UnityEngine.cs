@@ -209,35 +209,39 @@ namespace UnityEngine
         public static void OpenURL(string url) => Console.WriteLine("Open URL: " + url);
     }
 
-    /// <summary>Saved to playerprefs.txt in the folder the program runs in, read anew on each call.</summary>
+    /// <summary>Saved to playerprefs.txt in the folder the program runs in: read once, written on each change.</summary>
     public static class PlayerPrefs
     {
         private const string FileName = "playerprefs.txt";
+        private static Dictionary<string, string> saved;
 
         // Each value is kept with its type's letter in front: i for SetInt, s for SetString.
-        private static Dictionary<string, string> Saved() => File.Exists(FileName)
+        private static Dictionary<string, string> Saved => saved ??= File.Exists(FileName)
             ? File.ReadAllLines(FileName).Select(l => l.Split('\t', 2)).ToDictionary(p => p[0], p => p[1])
             : new Dictionary<string, string>();
 
         private static void Set(string key, string value)
         {
-            var saved = Saved();
-            if (saved.TryGetValue(key, out var old) && old == value) {
+            if (Saved.TryGetValue(key, out var old) && old == value) {
                 return;
             }
-            saved[key] = value;
-            File.WriteAllLines(FileName, saved.Select(p => p.Key + "\t" + p.Value));
+            Saved[key] = value;
+            File.WriteAllLines(FileName, Saved.Select(p => p.Key + "\t" + p.Value));
         }
 
         public static void SetInt(string key, int value) => Set(key, "i" + value);
 
         public static void SetString(string key, string value) => Set(key, "s" + value);
 
-        public static int GetInt(string key) => Saved().TryGetValue(key, out var v) && v[0] == 'i' ? int.Parse(v.Substring(1)) : 0;
+        public static int GetInt(string key) => Saved.TryGetValue(key, out var v) && v[0] == 'i' ? int.Parse(v.Substring(1)) : 0;
 
-        public static string GetString(string key) => Saved().TryGetValue(key, out var v) && v[0] == 's' ? v.Substring(1) : "";
+        public static string GetString(string key) => Saved.TryGetValue(key, out var v) && v[0] == 's' ? v.Substring(1) : "";
 
-        public static void DeleteAll() => File.Delete(FileName);
+        public static void DeleteAll()
+        {
+            Saved.Clear();
+            File.Delete(FileName);
+        }
     }
 
     public record struct Color(float r, float g, float b, float a)
