@@ -1018,26 +1018,26 @@ public class AllComponentScript : MonoBehaviour {
     private void showScorePanel()
     {
         ScorePanel.gameObject.SetActive(true);
-        // The flag is cleared inside the delayed call, so Update schedules a fresh Invoke every
-        // frame until it fires.
-        scNmPanel = false;
         InterstialAds.GetComponent<AdmobInterstial>().ShowAds();
     }
     private void showPlayerNamePanel()
     {
         PlayerNamePanel.gameObject.SetActive(true);
-        plNmPanel = false;
     }
 
     private void WrongAnsShowPanel()
     {
+        // Each flag is cleared as its panel is scheduled, so one wrong answer gives one delayed
+        // call and one interstitial.
         if (plNmPanel)
         {
             Invoke("showPlayerNamePanel", 1.3f);
+            plNmPanel = false;
         }
         else if (scNmPanel)
         {
             Invoke("showScorePanel", 1.5f);
+            scNmPanel = false;
         }
     }
 }

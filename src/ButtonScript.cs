@@ -6,6 +6,9 @@ using UnityEngine.UI;
 /// Goes on each answer button; the Inspector wires the button to Right_Answer or Wrong_Answer.
 /// </summary>
 public class ButtonScript : MonoBehaviour {
+    // True while this button's right-answer flash runs, so a second click during it does nothing.
+    private bool IsFlashing;
+
     // Use this for initialization
     private void Start() {
         AllComponentScript.buttonClick = false;
@@ -16,9 +19,10 @@ public class ButtonScript : MonoBehaviour {
     }
 
     public void Right_Answer() {
-        if (AllComponentScript.buttonClick) {
+        if (AllComponentScript.buttonClick && !IsFlashing) {
             // Runs only after the question button has fired, which sets buttonClick and the step
             // won; buttonClick is cleared when this flash ends.
+            IsFlashing = true;
             StartCoroutine("RightAnswer");
             AllComponentScript.RightAnsSound.Play();
             AllComponentScript.ScorePanelEarning();
@@ -64,5 +68,6 @@ public class ButtonScript : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         gameObject.GetComponent<Image>().color = Color.green;
         AllComponentScript.buttonClick = false;
+        IsFlashing = false;
     }
 }

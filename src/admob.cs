@@ -20,4 +20,12 @@ public class admob : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
     }
+
+    /// <summary>
+    /// The banner is destroyed with its object, so a reloaded scene does not add another.
+    /// </summary>
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
 }

@@ -89,7 +89,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Start for behaviours that have not started, Update for each active and enabled one,
-        /// then coroutines and due invokes; a scene that LoadScene asked for is loaded at the end.
+        /// then coroutines and due invokes; a scene that LoadScene asked for is loaded at the end,
+        /// after OnDestroy for the behaviours of the scene before.
         /// </summary>
         public static void RunFrame(float seconds)
         {
@@ -120,6 +121,9 @@ namespace UnityEngine
         {
             var build = scenes[NextScene];
             NextScene = null;
+            foreach (var behaviour in Objects.SelectMany(o => o.Behaviours).ToList()) {
+                Call(behaviour, "OnDestroy");
+            }
             Objects.Clear();
             Invokes.Clear();
             routines.Clear();

@@ -105,7 +105,10 @@ public class JobTests
         Assert.True(Playing("RightAnswerSound"));
         Run(0.05);
         Assert.Equal("5,000", Text("score"));
-        Run(1.15);
+        Run(0.4);
+        Click("A"); // a second click during the flash changes nothing
+        Assert.Equal(0f, GameObject.Find("A").GetComponent<Image>().color.a);
+        Run(0.75);
         Assert.True(Visible("Question1"));
         Run(0.2);
         Assert.True(Visible("Question2"));
@@ -161,6 +164,10 @@ public class JobTests
         Run(0.3);
         Assert.True(Visible("PlayerNamePanel"));
         Assert.False(Visible("Scorepanel"));
+        Assert.True(Scenes.Type("Asha"));
+        Click("Submit");
+        Run(1.5); // the panel is asked for once, so it stays closed
+        Assert.False(Visible("PlayerNamePanel"));
     }
 
     [Fact]
