@@ -1,6 +1,7 @@
 // Stand-in for Google's mobile ads plugin, not the plugin itself: no network. A loaded banner is
 // shown at its position until Destroy, a loaded interstitial is shown once by Show; each is
-// recorded in AdLog.Shown so that the program can show it. The enums stand in src/GoogleMobileAds/Api/.
+// recorded in AdLog.Shown so that the program can show it. The enums stand in
+// src/GoogleMobileAds/Api/.
 using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
@@ -25,13 +26,13 @@ namespace GoogleMobileAds.Api
 
     public class BannerView
     {
-        private readonly AdPosition position;
+        private readonly string shown;
 
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position) => this.position = position;
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) => shown = "banner at " + position;
 
-        public void LoadAd(AdRequest request) => AdLog.Shown.Add("banner at " + position);
+        public void LoadAd(AdRequest request) => AdLog.Shown.Add(shown);
 
-        public void Destroy() => AdLog.Shown.Remove("banner at " + position);
+        public void Destroy() => AdLog.Shown.Remove(shown);
     }
 
     public class InterstitialAd
