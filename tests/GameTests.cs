@@ -8,12 +8,12 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of the game, through the example's scenes and frames of game time, then the rules
-/// the jobs rest on. Each test starts at the main menu, with nothing saved.
+/// One test for each thing the game does, through the example's scenes and frames of game time, then
+/// the rules these rest on. Each test starts at the main menu, with nothing saved.
 /// </summary>
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         AdLog.Shown.Clear();
