@@ -1,6 +1,6 @@
-// The start: registers the two scenes, loads "Intro" and runs frames in real time until
-// Application.Quit or the end of the input. Each typed line is the name of a visible button, which
-// it clicks, or "type TEXT", which fills the visible input field.
+// Runs the game in a console: registers the two scenes, loads "Intro" and runs frames in real time
+// until Application.Quit or the end of the input. Each typed line is the name of a visible button,
+// which it clicks, or "type TEXT", which fills the visible input field.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;

@@ -24,7 +24,7 @@ public static class Scenes
     }
 
     /// <summary>The right option of every variant of a step: A on steps 1, 5 and 9, B on 2, 6 and 10, and so on.</summary>
-    public static string RightLetter(int step) => Letters[(step - 1) % 4].ToString();
+    public static string RightLetter(int step) => Letters[(step - 1) % Letters.Length].ToString();
 
     private static void Intro()
     {
@@ -135,7 +135,7 @@ public static class Scenes
         variant.AddComponent<Text>().text = $"Question {step}, variant {number}";
         int right = Letters.IndexOf(RightLetter(step));
         var wrong = new List<GameObject>();
-        for (int i = 0; i < 4; i++) {
+        for (int i = 0; i < Letters.Length; i++) {
             var option = NewObject(Letters[i].ToString(), variant);
             option.AddComponent<Image>();
             var script = option.AddComponent<ButtonScript>();
