@@ -121,16 +121,19 @@ namespace UnityEngine
         {
             var build = scenes[NextScene];
             NextScene = null;
-            foreach (var behaviour in Objects.SelectMany(o => o.Behaviours).ToList()) {
-                Call(behaviour, "OnDestroy");
-            }
+            CallAll("OnDestroy");
             Objects.Clear();
             Invokes.Clear();
             routines.Clear();
             started.Clear();
             build();
+            CallAll("Awake");
+        }
+
+        private static void CallAll(string method)
+        {
             foreach (var behaviour in Objects.SelectMany(o => o.Behaviours).ToList()) {
-                Call(behaviour, "Awake");
+                Call(behaviour, method);
             }
         }
 
